@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+
+public class MenuButton : MonoBehaviour
+{
+    public void OnClick()
+    {
+        SceneManager.LoadScene("Menu");
+    }
+}

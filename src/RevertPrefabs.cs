@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class RevertPrefabs : MonoBehaviour
+{
+    void Start ()
+    {	
+	}
+	
+	void Update ()
+    {
+	}
+}
