@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ButtonTile : MonoBehaviour
+{
+    public void Switch(bool pressed)
+    {
+        GetComponent<Animator>().SetBool("pressed", pressed);
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DoorButton : MonoBehaviour
+{
+    public Door[] doors;
+}

@@ -1,0 +1,5 @@
+public enum PopupStatus
+{
+    HIDDEN,
+    SHOWN
+}

@@ -1,0 +1,6 @@
+public enum PopupTypes
+{
+    HINT,
+    FAILURE,
+    BUY_PREMIUM
+}

@@ -1,0 +1,123 @@
+// Stand-ins for Unity's graphics device types (UnityEngine.Rendering) and for the services that cannot be had
+// here: Unity's ad service (UnityEngine.Advertisements),
+// post-processing (UnityEngine.PostProcessing), cross-platform input (UnityStandardAssets.CrossPlatformInput),
+// the app store's purchase button (UnityEngine.Purchasing) and the AppMetrica analytics SDK.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.Rendering
+{
+    public enum GraphicsDeviceType
+    {
+        OpenGLES2,
+        OpenGLES3
+    }
+}
+
+namespace UnityEngine.Advertisements
+{
+    public enum ShowResult
+    {
+        Failed,
+        Skipped,
+        Finished
+    }
+
+    public class ShowOptions
+    {
+        public Action<ShowResult> resultCallback;
+    }
+
+    // No videos: a shown ad answers at once with Finished, or with the result a test set.
+    public static class Advertisement
+    {
+        public static bool isInitialized;
+        public static ShowResult result = ShowResult.Finished;
+
+        public static void Initialize(string gameId, bool testMode)
+        {
+            isInitialized = true;
+            Console.WriteLine("ads initialized " + gameId);
+        }
+
+        public static bool IsReady(string placementId)
+        {
+            return isInitialized;
+        }
+
+        public static void Show(string placementId, ShowOptions options)
+        {
+            Console.WriteLine("ad " + placementId + " " + result);
+            options.resultCallback(result);
+        }
+    }
+}
+
+namespace UnityEngine.PostProcessing
+{
+    public class PostProcessingProfile : Object
+    {
+    }
+
+    public class PostProcessingBehaviour : MonoBehaviour
+    {
+        public PostProcessingProfile profile;
+    }
+}
+
+namespace UnityEngine.Purchasing
+{
+    // No store here: every purchase answers unpaid.
+    public class IAPButton : MonoBehaviour, IPointerClickHandler
+    {
+        public UnityEvent onPurchaseFailed = new UnityEvent();
+
+        public void OnPointerClick(PointerEventData eventData)
+        {
+            onPurchaseFailed.Invoke();
+        }
+    }
+}
+
+namespace UnityStandardAssets.CrossPlatformInput
+{
+    // The on-screen buttons, pressed and released by the host.
+    public static class CrossPlatformInputManager
+    {
+        internal static Dictionary<string, int> held = new Dictionary<string, int>();
+
+        public static bool GetButton(string name)
+        {
+            return held.ContainsKey(name);
+        }
+
+        public static bool GetButtonDown(string name)
+        {
+            return held.ContainsKey(name) && held[name] == Time.frameCount;
+        }
+
+        public static void SetButtonDown(string name)
+        {
+            held[name] = Time.frameCount + 1;
+        }
+
+        public static void SetButtonUp(string name)
+        {
+            held.Remove(name);
+        }
+    }
+}
+
+public class AppMetrica
+{
+    public static readonly AppMetrica Instance = new AppMetrica();
+
+    public void ReportEvent(string message, IDictionary<string, object> parameters)
+    {
+        Console.WriteLine("event " + message + " {" + string.Join(", ", parameters.Select(p => p.Key + ": " + p.Value)) + "}");
+    }
+}
