@@ -1,4 +1,4 @@
-// The start: registers the scenes, loads "Menu" and hands standard input to the host's typed commands.
+// The start: loads "Menu" and hands standard input to the host's typed commands.
 Scenes.Register();
 Host.Load("Menu");
 Host.Run(System.Console.In);

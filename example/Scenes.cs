@@ -1,5 +1,4 @@
-// The scenes, as Unity would load them from the scene files: "Menu" and the levels "1" to "22".
-// Art and sounds are blank placeholders with names.
+// The scenes, as Unity would load them: "Menu" and the levels "1" to "22". Art and sounds are blank placeholders.
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.PostProcessing;
@@ -37,12 +36,11 @@ public static class Scenes
         return new Sprite { name = name };
     }
 
-    static AudioClip Clip(string name, float length)
+    static AudioClip Clip(string name)
     {
-        return new AudioClip { name = name, length = length };
+        return new AudioClip { name = name, length = 0.3f };
     }
 
-    // A button whose onClick is wired in the scene.
     static void Wire(GameObject go, UnityAction call)
     {
         UnityEventTools.AddPersistentListener(go.AddComponent<Button>().onClick, call);
@@ -95,13 +93,13 @@ public static class Scenes
         new GameObject("LevelMaster").AddComponent<LevelMaster>();
         new GameObject("AdsMaster").AddComponent<AdsMaster>().adsKey = "1234567";
         AudioMaster audio = new GameObject("AudioMaster").AddComponent<AudioMaster>();
-        audio.music = Clip("music", 60f);
-        audio.mario = Clip("mario", 1f);
-        audio.shoot = Clip("shoot", 1f);
-        audio.click = Clip("click", 0.1f);
-        audio.jump = Clip("jump", 0.3f);
-        audio.move = Clip("step", 0.3f);
-        audio.splat = Clip("splat", 0.5f);
+        audio.music = Clip("music");
+        audio.mario = Clip("mario");
+        audio.shoot = Clip("shoot");
+        audio.click = Clip("click");
+        audio.jump = Clip("jump");
+        audio.move = Clip("step");
+        audio.splat = Clip("splat");
         new GameObject("TranslateMaster").AddComponent<TranslateMaster>();
         BuildPopupMaster();
 
@@ -118,7 +116,7 @@ public static class Scenes
             levelButton.closeSprite = closed;
             Child<Text>(button.transform, "Text");
         }
-        foreach (Languages language in new Languages[] { Languages.ENGLISH, Languages.РУССКИЙ })
+        foreach (Languages language in System.Enum.GetValues<Languages>())
         {
             GameObject button = Make(language.ToString(), 1600f, 1000f - 100f * (int)language, null);
             button.AddComponent<Button>();
@@ -160,10 +158,9 @@ public static class Scenes
         GameObject ground = Make("Ground", 0f, -0.5f, null);
         ground.transform.localScale = new Vector3(20f, 1f, 1f);
         ground.AddComponent<BoxCollider2D>();
-        Spike spike = Make("Spike", 5f, 0.25f, null).AddComponent<Spike>();
-        BoxCollider2D spikeBox = spike.gameObject.AddComponent<BoxCollider2D>();
-        spikeBox.size = new Vector2(1f, 0.5f);
-        spikeBox.isTrigger = true;
+        GameObject spike = Make("Spike", 5f, 0.5f, null);
+        spike.AddComponent<Spike>();
+        spike.AddComponent<BoxCollider2D>().isTrigger = true;
 
         GameObject restart = Make("Restart", 1700f, 1000f, null);
         Wire(restart, restart.AddComponent<RestartButton>().OnClick);

@@ -14,7 +14,6 @@ public class AudioMaster : MonoBehaviour
     public AudioClip splat;
 
     AudioSource musicSource;
-    AudioSource soundSource;
     AudioSource moveSource;
 
     void Awake()
@@ -29,7 +28,6 @@ public class AudioMaster : MonoBehaviour
         DontDestroyOnLoad(gameObject);
 
         musicSource = gameObject.AddComponent<AudioSource>();
-        soundSource = gameObject.AddComponent<AudioSource>();
         moveSource = gameObject.AddComponent<AudioSource>();
         moveSource.clip = move;
         musicSource.clip = music;
@@ -39,22 +37,22 @@ public class AudioMaster : MonoBehaviour
 
     public void PlayMario()
     {
-        soundSource.PlayOneShot(mario);
+        musicSource.PlayOneShot(mario);
     }
 
     public void PlayShoot()
     {
-        soundSource.PlayOneShot(shoot);
+        musicSource.PlayOneShot(shoot);
     }
 
     public void PlayClick()
     {
-        soundSource.PlayOneShot(click);
+        musicSource.PlayOneShot(click);
     }
 
     public void PlayJump()
     {
-        soundSource.PlayOneShot(jump);
+        musicSource.PlayOneShot(jump);
     }
 
     public void PlayMove()
@@ -65,7 +63,7 @@ public class AudioMaster : MonoBehaviour
 
     public void PlaySplat()
     {
-        soundSource.PlayOneShot(splat);
+        musicSource.PlayOneShot(splat);
     }
 
     public void StopMusic()

@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): objects, components and their lifecycle, Instantiate,
-// coroutines and Invoke, Transform. Only what the game's scripts, the example and the tests call.
+// Stand-in for the Unity engine: objects, components, their lifecycle, Instantiate, coroutines, Transform.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,7 +11,7 @@ public class Object
 {
     internal bool destroyed;
 
-    public virtual string name { get; set; }
+    public string name;
 
     public static implicit operator bool(Object obj)
     {
@@ -29,16 +28,6 @@ public class Object
     public static bool operator !=(Object a, Object b)
     {
         return !(a == b);
-    }
-
-    public override bool Equals(object other)
-    {
-        return ReferenceEquals(this, other);
-    }
-
-    public override int GetHashCode()
-    {
-        return base.GetHashCode();
     }
 
     internal virtual void Remove()
@@ -74,12 +63,7 @@ public class Object
         return copy;
     }
 
-    public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-    {
-        return Instantiate(original, position, rotation, null);
-    }
-
-    public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
+    public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent = null) where T : Object
     {
         T copy = Instantiate(original, parent);
         TransformOf(copy).position = position;
@@ -115,8 +99,6 @@ public class Object
         }
     }
 
-    // Fields that point into the copied hierarchy point to the copy; arrays and the game's own
-    // serializable classes are copied; a listener is kept only where it points into the hierarchy.
     static object CopyValue(object value, Dictionary<Object, Object> map)
     {
         Object obj = value as Object;
@@ -140,7 +122,7 @@ public class Object
             }
             return copy;
         }
-        if (value != null && value.GetType().IsDefined(typeof(SerializableAttribute), false) && value.GetType().IsClass && value.GetType().Assembly != typeof(object).Assembly)
+        if (value != null && value.GetType().IsDefined(typeof(SerializableAttribute), false) && value.GetType().Assembly != typeof(object).Assembly)
         {
             object copy = Activator.CreateInstance(value.GetType());
             CopyFields(value, copy, map, typeof(object));
@@ -188,11 +170,6 @@ public class GameObject : Object
         active = value;
     }
 
-    public bool CompareTag(string tag)
-    {
-        return this.tag == tag;
-    }
-
     public T AddComponent<T>() where T : Component
     {
         return (T)Attach((Component)Activator.CreateInstance(typeof(T)));
@@ -215,11 +192,6 @@ public class GameObject : Object
         return components.OfType<T>().ToArray();
     }
 
-    public T GetComponentInChildren<T>()
-    {
-        return GetComponentsInChildren<T>(false).FirstOrDefault();
-    }
-
     public T[] GetComponentsInChildren<T>(bool includeInactive)
     {
         IEnumerable<T> found = includeInactive || activeInHierarchy ? GetComponents<T>() : new T[0];
@@ -228,12 +200,6 @@ public class GameObject : Object
             found = found.Concat(child.gameObject.GetComponentsInChildren<T>(includeInactive));
         }
         return found.ToArray();
-    }
-
-    public T GetComponentInParent<T>()
-    {
-        T found = GetComponent<T>();
-        return found != null || transform.parent == null ? found : transform.parent.gameObject.GetComponentInParent<T>();
     }
 
     public static GameObject Find(string name)
@@ -296,7 +262,7 @@ public class Component : Object
 
     public bool CompareTag(string tag)
     {
-        return go.CompareTag(tag);
+        return go.tag == tag;
     }
 
     public T GetComponent<T>()
@@ -306,15 +272,15 @@ public class Component : Object
 
     public T GetComponentInChildren<T>()
     {
-        return go.GetComponentInChildren<T>();
+        return go.GetComponentsInChildren<T>(false).FirstOrDefault();
     }
 
     public T GetComponentInParent<T>()
     {
-        return go.GetComponentInParent<T>();
+        T found = GetComponent<T>();
+        return found != null || transform.parent == null ? found : transform.parent.GetComponentInParent<T>();
     }
 
-    // What the host's show command prints for this component, or null.
     internal virtual string Show()
     {
         return null;
@@ -352,7 +318,13 @@ public class MonoBehaviour : Behaviour
 
     public void Invoke(string methodName, float time)
     {
-        Host.invokes.Add((this, methodName, Time.time + time));
+        StartCoroutine(Invoking(methodName, time));
+    }
+
+    IEnumerator Invoking(string methodName, float time)
+    {
+        yield return new WaitForSeconds(time);
+        Host.Send(this, methodName);
     }
 }
 
@@ -361,7 +333,6 @@ public class Coroutine
     internal MonoBehaviour owner;
     IEnumerator routine;
     float resumeAt;
-    int frame;
 
     internal Coroutine(MonoBehaviour owner, IEnumerator routine)
     {
@@ -371,19 +342,18 @@ public class Coroutine
 
     internal bool due
     {
-        get { return Time.frameCount > frame && Time.time >= resumeAt - 0.0001f; }
+        get { return Time.time >= resumeAt - 0.0001f; }
     }
 
     internal void Resume()
     {
-        frame = Time.frameCount;
         if (!(bool)Host.Call(() => routine.MoveNext()))
         {
             Host.coroutines.Remove(this);
             return;
         }
         WaitForSeconds wait = routine.Current as WaitForSeconds;
-        resumeAt = Time.time + (wait == null ? 0f : wait.seconds);
+        resumeAt = Time.time + Math.Max(wait == null ? 0f : wait.seconds, Time.deltaTime);
     }
 }
 
@@ -397,7 +367,6 @@ public class WaitForSeconds
     }
 }
 
-// Rotation is kept as Euler angles and does not turn the children.
 public class Transform : Component, IEnumerable
 {
     public Vector3 localPosition;
@@ -413,7 +382,6 @@ public class Transform : Component, IEnumerable
 
     public Quaternion localRotation
     {
-        get { return new Quaternion(localEulerAngles); }
         set { localEulerAngles = value.euler; }
     }
 

@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine's 2D physics and camera (UnityEngine): no simulation, nothing falls or
-// moves unless code or the host moves it. Boxes overlap, ray casts find boxes, the host sends trigger messages.
+// Stand-in for Unity's 2D physics and camera: boxes, ray casts and trigger messages, no simulation.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -17,13 +16,7 @@ public class Rigidbody2D : Component
     public Vector2 velocity;
     public float mass = 1f;
 
-    public void AddForce(Vector2 force)
-    {
-        AddForce(force, ForceMode2D.Force);
-    }
-
-    // An impulse changes the velocity by force / mass; a force acts for one step of 0.02 s.
-    public void AddForce(Vector2 force, ForceMode2D mode)
+    public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
     {
         velocity += force * ((mode == ForceMode2D.Impulse ? 1f : Time.deltaTime) / mass);
     }
@@ -68,7 +61,6 @@ public class BoxCollider2D : Collider2D
         return min.x < other.max.x && other.min.x < max.x && min.y < other.max.y && other.min.y < max.y;
     }
 
-    // How far along the ray the box starts, or -1 when the ray misses it.
     internal float Distance(Vector2 origin, Vector2 direction)
     {
         float near = 0f;
@@ -104,7 +96,6 @@ public struct RaycastHit2D
 
 public static class Physics2D
 {
-    // The nearest box along the ray; boxes that hold the origin are left out.
     public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction)
     {
         RaycastHit2D hit = new RaycastHit2D();
@@ -147,16 +138,15 @@ public class Camera : Behaviour
     {
         get
         {
-            GameObject camera = GameObject.all.FirstOrDefault(go => go.CompareTag("MainCamera") && go.inScene && go.activeInHierarchy);
+            GameObject camera = GameObject.all.FirstOrDefault(go => go.tag == "MainCamera" && go.inScene && go.activeInHierarchy);
             return camera ? camera.GetComponent<Camera>() : null;
         }
     }
 
-    // An orthographic camera: the screen's centre is on the camera.
     public Ray ScreenPointToRay(Vector3 pos)
     {
         float unit = 2f * orthographicSize / Screen.height;
         Vector3 origin = transform.position + new Vector3((pos.x - Screen.width * 0.5f) * unit, (pos.y - Screen.height * 0.5f) * unit, 0f);
-        return new Ray(origin, Vector3.forward);
+        return new Ray { origin = origin, direction = Vector3.forward };
     }
 }

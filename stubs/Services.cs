@@ -1,7 +1,4 @@
-// Stand-ins for Unity's graphics device types (UnityEngine.Rendering) and for the services that cannot be had
-// here: Unity's ad service (UnityEngine.Advertisements),
-// post-processing (UnityEngine.PostProcessing), cross-platform input (UnityStandardAssets.CrossPlatformInput),
-// the app store's purchase button (UnityEngine.Purchasing) and the AppMetrica analytics SDK.
+// Stand-ins for Unity's graphics device types, ads, post-processing, cross-platform input and store, and AppMetrica.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -32,7 +29,6 @@ namespace UnityEngine.Advertisements
         public Action<ShowResult> resultCallback;
     }
 
-    // No videos: a shown ad answers at once with Finished, or with the result a test set.
     public static class Advertisement
     {
         public static bool isInitialized;
@@ -49,7 +45,8 @@ namespace UnityEngine.Advertisements
             return isInitialized;
         }
 
-        public static void Show(string placementId, ShowOptions options)
+        // Answers at once: Finished, or the result a test set.
+    public static void Show(string placementId, ShowOptions options)
         {
             Console.WriteLine("ad " + placementId + " " + result);
             options.resultCallback(result);
@@ -85,7 +82,6 @@ namespace UnityEngine.Purchasing
 
 namespace UnityStandardAssets.CrossPlatformInput
 {
-    // The on-screen buttons, pressed and released by the host.
     public static class CrossPlatformInputManager
     {
         internal static Dictionary<string, int> held = new Dictionary<string, int>();

@@ -1,6 +1,4 @@
-// Stand-in for Unity's UI (UnityEngine.UI), events (UnityEngine.Events, and the editor's
-// UnityEventTools that a scene's wiring stands for), the event system's pointer handlers
-// (UnityEngine.EventSystems) and scene loading (UnityEngine.SceneManagement).
+// Stand-in for Unity's UI, events, pointer handlers and scene loading.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -53,7 +51,6 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
 
-    // Calls wired in the scene are kept by a copy; listeners added at run time are not.
     [Serializable]
     public class UnityEvent
     {
@@ -129,7 +126,6 @@ namespace UnityEngine.SceneManagement
             return new Scene { name = Host.scene };
         }
 
-        // Takes effect at the next frame step.
         public static void LoadScene(string sceneName)
         {
             Host.pendingScene = sceneName;

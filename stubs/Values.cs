@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): the values, settings, input, sound and art that src/ uses.
-// Art is a blank placeholder with a name; a sound that plays prints its clip's name.
+// Stand-in for Unity's values, settings, input, sound and art (blank placeholders with names).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -116,21 +115,11 @@ public struct Vector3
     {
         return a + (b - a) * Math.Clamp(t, 0f, 1f);
     }
-
-    public override string ToString()
-    {
-        return ((Vector2)this).ToString();
-    }
 }
 
 public struct Quaternion
 {
     internal Vector3 euler;
-
-    internal Quaternion(Vector3 euler)
-    {
-        this.euler = euler;
-    }
 
     public static Quaternion identity
     {
@@ -158,12 +147,6 @@ public struct Ray
 {
     public Vector3 origin;
     public Vector3 direction;
-
-    public Ray(Vector3 origin, Vector3 direction)
-    {
-        this.origin = origin;
-        this.direction = direction;
-    }
 }
 
 public static class Mathf
@@ -201,12 +184,7 @@ public static class Random
 
 public static class Time
 {
-    internal static int frames;
-
-    public static int frameCount
-    {
-        get { return frames; }
-    }
+    public static int frameCount { get; internal set; }
 
     public static float deltaTime
     {
@@ -215,7 +193,7 @@ public static class Time
 
     public static float time
     {
-        get { return frames * deltaTime; }
+        get { return frameCount * deltaTime; }
     }
 }
 
@@ -277,7 +255,6 @@ public static class Screen
 
 public static class SystemInfo
 {
-    // The device; the host may set it.
     public static Rendering.GraphicsDeviceType graphicsDeviceType = Rendering.GraphicsDeviceType.OpenGLES3;
 }
 
@@ -310,7 +287,6 @@ public enum KeyCode
 
 public static class Input
 {
-    // Each held key with the frame in which it went down.
     internal static Dictionary<KeyCode, int> held = new Dictionary<KeyCode, int>();
 
     public static bool GetKey(KeyCode key)
@@ -384,14 +360,9 @@ public class Animator : Behaviour
         bools[name] = value;
     }
 
-    public bool GetBool(string name)
-    {
-        return bools.ContainsKey(name) && bools[name];
-    }
-
     internal override string Show()
     {
-        return "state [" + string.Join(" ", bools.Keys.Where(GetBool)) + "]";
+        return "state [" + string.Join(" ", bools.Keys.Where(key => bools[key])) + "]";
     }
 }
 
