@@ -1,19 +1,7 @@
-using UnityEngine;
-using UnityEngine.UI;
-
-public class PopupWindowBuyPremium : PopupWindowBase
+public class PopupWindowBuyPremium : PopupWindowFailure
 {
-    public Text titleText;
-    public Text messageText;
-
     public override PopupTypes PopupType
     {
         get { return PopupTypes.BUY_PREMIUM; }
-    }
-
-    public override void Initialize(params object[] args)
-    {
-        titleText.text = (string)args[0];
-        messageText.text = (string)args[1];
     }
 }
