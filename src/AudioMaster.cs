@@ -13,7 +13,7 @@ public class AudioMaster : MonoBehaviour
     public AudioClip move;
     public AudioClip splat;
 
-    AudioSource musicSource;
+    AudioSource audioSource;
     AudioSource moveSource;
 
     void Awake()
@@ -27,32 +27,32 @@ public class AudioMaster : MonoBehaviour
         instance = this;
         DontDestroyOnLoad(gameObject);
 
-        musicSource = gameObject.AddComponent<AudioSource>();
+        audioSource = gameObject.AddComponent<AudioSource>();
         moveSource = gameObject.AddComponent<AudioSource>();
         moveSource.clip = move;
-        musicSource.clip = music;
-        musicSource.loop = true;
-        musicSource.Play();
+        audioSource.clip = music;
+        audioSource.loop = true;
+        audioSource.Play();
     }
 
     public void PlayMario()
     {
-        musicSource.PlayOneShot(mario);
+        audioSource.PlayOneShot(mario);
     }
 
     public void PlayShoot()
     {
-        musicSource.PlayOneShot(shoot);
+        audioSource.PlayOneShot(shoot);
     }
 
     public void PlayClick()
     {
-        musicSource.PlayOneShot(click);
+        audioSource.PlayOneShot(click);
     }
 
     public void PlayJump()
     {
-        musicSource.PlayOneShot(jump);
+        audioSource.PlayOneShot(jump);
     }
 
     public void PlayMove()
@@ -63,12 +63,12 @@ public class AudioMaster : MonoBehaviour
 
     public void PlaySplat()
     {
-        musicSource.PlayOneShot(splat);
+        audioSource.PlayOneShot(splat);
     }
 
     public void StopMusic()
     {
-        musicSource.Stop();
+        audioSource.Stop();
     }
 
     public void AddClickToButtons(GameObject obj)
