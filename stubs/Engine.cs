@@ -382,7 +382,7 @@ public class Transform : Component, IEnumerable
 
     public Quaternion localRotation
     {
-        set { localEulerAngles = value.euler; }
+        set { localEulerAngles = Vector3.zero; }
     }
 
     public Vector3 lossyScale

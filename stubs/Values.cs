@@ -117,10 +117,9 @@ public struct Vector3
     }
 }
 
+// Only the identity rotation is used.
 public struct Quaternion
 {
-    internal Vector3 euler;
-
     public static Quaternion identity
     {
         get { return new Quaternion(); }
