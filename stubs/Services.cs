@@ -82,28 +82,17 @@ namespace UnityEngine.Purchasing
 
 namespace UnityStandardAssets.CrossPlatformInput
 {
+    // The on-screen buttons share the host's table of held keys.
     public static class CrossPlatformInputManager
     {
-        internal static Dictionary<string, int> held = new Dictionary<string, int>();
-
         public static bool GetButton(string name)
         {
-            return held.ContainsKey(name);
+            return Input.held.ContainsKey(name);
         }
 
         public static bool GetButtonDown(string name)
         {
-            return held.ContainsKey(name) && held[name] == Time.frameCount;
-        }
-
-        public static void SetButtonDown(string name)
-        {
-            held[name] = Time.frameCount + 1;
-        }
-
-        public static void SetButtonUp(string name)
-        {
-            held.Remove(name);
+            return Input.IsDown(name);
         }
     }
 }

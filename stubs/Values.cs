@@ -286,16 +286,22 @@ public enum KeyCode
 
 public static class Input
 {
-    internal static Dictionary<KeyCode, int> held = new Dictionary<KeyCode, int>();
+    // Each held key or on-screen button, by name, with the frame in which it went down.
+    internal static Dictionary<string, int> held = new Dictionary<string, int>();
 
     public static bool GetKey(KeyCode key)
     {
-        return held.ContainsKey(key);
+        return held.ContainsKey(key.ToString());
     }
 
     public static bool GetKeyDown(KeyCode key)
     {
-        return held.ContainsKey(key) && held[key] == Time.frameCount;
+        return IsDown(key.ToString());
+    }
+
+    internal static bool IsDown(string name)
+    {
+        return held.ContainsKey(name) && held[name] == Time.frameCount;
     }
 }
 
