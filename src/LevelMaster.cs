@@ -16,7 +16,7 @@ public class LevelMaster : MonoBehaviour
         if (instance == null)
             instance = this;
         else
-            DestroyImmediate(instance);
+            DestroyImmediate(this);
 
 
         lastOpenedLevel = PlayerPrefs.GetInt(LAST_OPENED_LEVEL_PROP, 0);

@@ -46,7 +46,7 @@ namespace UnityEngine.Advertisements
         }
 
         // Answers at once: Finished, or the result a test set.
-    public static void Show(string placementId, ShowOptions options)
+        public static void Show(string placementId, ShowOptions options)
         {
             Console.WriteLine("ad " + placementId + " " + result);
             options.resultCallback(result);

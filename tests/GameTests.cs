@@ -301,12 +301,15 @@ public class GameTests
         foreach (ShowResult result in Enum.GetValues<ShowResult>())
         {
             Advertisement.result = result;
+            Run("wait 121");
             AdsMaster.instance.ShowRewardedVideo(() => calls[0]++, () => calls[1]++, () => calls[2]++);
         }
+        AdsMaster.instance.ShowRewardedVideo(() => calls[0]++, () => calls[1]++, null);
+        Run("wait 121");
         Advertisement.isInitialized = false;
         AdsMaster.instance.ShowSkipableVideo(null, () => calls[1]++, null);
         Advertisement.isInitialized = true;
-        Assert.Equal(new int[] { 1, 2, 1 }, calls);
+        Assert.Equal(new int[] { 1, 3, 1 }, calls);
     }
 
     [Fact]

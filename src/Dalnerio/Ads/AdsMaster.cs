@@ -32,7 +32,7 @@ namespace Dalnerio.Ads
 			get
 			{
 				// Both delay and readiness must hold; with lastAdTime at 0 and adsTimeout 120,
-				// nothing shows before 120 s of game time.
+				// nothing shows before 120 s of game time, nor within 120 s of the last ad.
 				return Time.time - lastAdTime > adsTimeout && Advertisement.IsReady("video");
 			}
 		}
@@ -146,6 +146,7 @@ namespace Dalnerio.Ads
 			OnAdsFinished = adsFinishedCallback;
 			OnAdsCanceled = adsCanceledCallback;
 			OnAdsSkipped  = adsSkippedCallback;
+			lastAdTime    = Time.time;
 
 
 			Advertisement.Show(videoZone, showOptions);
