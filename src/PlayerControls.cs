@@ -98,8 +98,8 @@ public class PlayerControls : MonoBehaviour
             return;
 
         killed = true;
-        GameObject playerCorpe = Instantiate(deadPlayer, transform.position, Quaternion.identity);
-        playerCorpe.transform.localEulerAngles = new Vector3(0f, 0f, 90f);
+        GameObject playerCorpse = Instantiate(deadPlayer, transform.position, Quaternion.identity);
+        playerCorpse.transform.localEulerAngles = new Vector3(0f, 0f, 90f);
         AudioMaster.instance.StopMusic();
         AudioMaster.instance.PlaySplat();
         Destroy(gameObject);
