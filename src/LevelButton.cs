@@ -7,14 +7,14 @@ public class LevelButton : MonoBehaviour
     public Sprite openSprite;
     public Sprite closeSprite;
 
-    Text t;
+    Text text;
     Image image;
     Button button;
 
     void Awake()
     {
         GetComponent<Button>().onClick.AddListener(() => { OnClick(); });
-        t = GetComponentInChildren<Text>();
+        text = GetComponentInChildren<Text>();
         image = GetComponentInChildren<Image>();
         button = GetComponentInChildren<Button>();
     }
@@ -23,19 +23,19 @@ public class LevelButton : MonoBehaviour
     {
         if (level <= LevelMaster.lastOpenedLevel)
         {
-            t.text = level.ToString();
+            text.text = level.ToString();
             image.sprite = openSprite;
             button.interactable = true;
         }
         else if (level == (LevelMaster.lastOpenedLevel + 1))
         {
-            t.text = level.ToString();
+            text.text = level.ToString();
             image.sprite = closeSprite;
             button.interactable = true;
         }
         else if (level > (LevelMaster.lastOpenedLevel + 1))
         {
-            t.text = "?";
+            text.text = "?";
             image.sprite = closeSprite;
             button.interactable = false;
         }
