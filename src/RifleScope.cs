@@ -22,8 +22,8 @@ public class RifleScope : MonoBehaviour, IPointerDownHandler, IDragHandler
         if (!active)
             return;
 
-        Ray persRay = Camera.main.ScreenPointToRay(scopeObj.transform.position);
-        RaycastHit2D hit = Physics2D.GetRayIntersection(persRay, 100f, 1 << LayerMask.NameToLayer("Player"));
+        Ray ray = Camera.main.ScreenPointToRay(scopeObj.transform.position);
+        RaycastHit2D hit = Physics2D.GetRayIntersection(ray, 100f, 1 << LayerMask.NameToLayer("Player"));
 
         if (hit.collider != null)
         {
