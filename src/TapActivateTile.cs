@@ -6,15 +6,15 @@ public class TapActivateTile : MonoBehaviour, IPointerDownHandler {
     /// Starts invisible; a tap makes it opaque and turns its trigger solid, never reverting.
     /// </summary>
     void Awake() {
-        Color colorOptions = GetComponent<SpriteRenderer>().color;
-        colorOptions.a = 0;
-        GetComponent<SpriteRenderer>().color = colorOptions;
+        Color color = GetComponent<SpriteRenderer>().color;
+        color.a = 0;
+        GetComponent<SpriteRenderer>().color = color;
     }
 
     public void OnPointerDown(PointerEventData eventData) {
-        Color colorOptions = GetComponent<SpriteRenderer>().color;
-        colorOptions.a = 1;
-        GetComponent<SpriteRenderer>().color = colorOptions;
+        Color color = GetComponent<SpriteRenderer>().color;
+        color.a = 1;
+        GetComponent<SpriteRenderer>().color = color;
         GetComponent<BoxCollider2D>().isTrigger = false;
     }
 }
