@@ -24,8 +24,7 @@ public class LevelMaster : MonoBehaviour
     
     public static int GetNextLevelID()
     {
-        int nextID = Mathf.Clamp(currentLevel + 1, 1, lastLevel);
-        return nextID;
+        return Mathf.Clamp(currentLevel + 1, 1, lastLevel);
     }
 
     public static void LoadLevel(int level)

@@ -24,8 +24,7 @@ public class MovingTile : MonoBehaviour
     {
         if (col.CompareTag("Crate"))
         {
-            Rigidbody2D tileRb = GetComponent<Rigidbody2D>();
-            tileRb.mass = 10000000f;
+            GetComponent<Rigidbody2D>().mass = 10000000f;
             col.GetComponent<Rigidbody2D>().mass = 10000000f;
         }
     }
